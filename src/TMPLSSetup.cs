@@ -194,24 +194,29 @@ namespace TMPLS_Setup {
                 // Only the first game in the list decides the language, because both the match and
                 // the fallback return on the first pass. The Moon Project is added first, so its
                 // value wins when both games are installed. A missing or unlisted value selects
-                // English.
+                // English. Setting Checked raises no Click, so the texts are applied here.
                 if((language = game.getHKLM("", "Language")) != null) {
                     switch((String)language) {
                         case "GERMAN":
                             this.rbGerman.Checked = true;
+                            this.changeLanguage(this.rbGerman, e);
                             return;
                         case "HUNGARIAN":
                             this.rbHungarian.Checked = true;
+                            this.changeLanguage(this.rbHungarian, e);
                             return;
                         case "POLISH":
                             this.rbPolish.Checked = true;
+                            this.changeLanguage(this.rbPolish, e);
                             return;
                         case "RUSSIAN":
                             this.rbRussian.Checked = true;
+                            this.changeLanguage(this.rbRussian, e);
                             return;
                     }
                 }
                 this.rbEnglish.Checked = true;
+                this.changeLanguage(this.rbEnglish, e);
                 return;
             }
         }

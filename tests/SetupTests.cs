@@ -109,5 +109,15 @@ namespace TMPLS_Setup.Tests {
             Assert.False(opened);
             Assert.Equal(new[] { "Can't find The Moon Project or Lost Souls on this Machine." }, shown);
         }
+
+        [Theory]
+        [InlineData("RUSSIAN", "Установка TMP/LS", "Обновить", "Патч 2.2/OperationX 1.0 Open Beta V1")]
+        [InlineData(null, "TMP/LS Setup", "Update", "Patch 2.2/OperationX 1.0 Open Beta V1")]
+        public void OpensInTheGamesLanguage(String language, String title, String update, String patch) {
+            this.install(TMP, "TMP", language);
+            String[] texts = null;
+            run(setup => texts = new[] { setup.Text, setup.Controls["btUpdate"].Text, setup.Controls["gPatchAndOPX"].Text });
+            Assert.Equal(new[] { title, update, patch }, texts);
+        }
     }
 }
