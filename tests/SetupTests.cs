@@ -17,6 +17,10 @@ namespace TMPLS_Setup.Tests {
         private const String TMP = @"SOFTWARE\Topware\TheMoonProject\";
         private const String LS = @"SOFTWARE\Reality Pump\LostSouls\";
         private static readonly String stubs = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../stubs"));
+        /// <summary>
+        /// Each game's folder, program name and registry path.
+        /// </summary>
+        private static readonly String[][] games = { new[] { "TMP", "TheMoonProject", TMP }, new[] { "LS", "LostSouls", LS } };
         private static readonly String[] docs = { "Patch22_Info_DE.txt", "Patch22_Info_EN.txt", "OperationX.txt", "DES Open Beta v1 README.txt", "opx_changelog.txt", "changelog1.0.txt", "Strikeforce_scripts.txt", "STRIKE FORCE 3_0   Readme.txt" };
 
         private String dir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
@@ -60,7 +64,7 @@ namespace TMPLS_Setup.Tests {
         /// </summary>
         private void fill(String folder, String content) {
             foreach(String file in this.patchFiles) {
-                String path = Path.Combine(this.dir, folder, file.Replace('\\', '/'));
+                String path = this.path(folder, file);
                 Directory.CreateDirectory(Path.GetDirectoryName(path));
                 File.WriteAllText(path, content ?? file);
             }
@@ -78,11 +82,15 @@ namespace TMPLS_Setup.Tests {
             }
         }
 
+        private String path(String folder, String file) {
+            return Path.Combine(this.dir, folder, file.Replace('\\', '/'));
+        }
+
         /// <summary>
         /// The content of dir\folder\file, or null when it is absent.
         /// </summary>
         private String read(String folder, String file) {
-            String path = Path.Combine(this.dir, folder, file.Replace('\\', '/'));
+            String path = this.path(folder, file);
             return File.Exists(path) ? File.ReadAllText(path) : null;
         }
 
@@ -220,7 +228,7 @@ namespace TMPLS_Setup.Tests {
                 closed = setup.IsDisposed;
             }));
             Assert.True(closed);
-            foreach(String[] game in new[] { new[] { "TMP", "TheMoonProject", TMP }, new[] { "LS", "LostSouls", LS } }) {
+            foreach(String[] game in games) {
                 Assert.Equal(@"Fixed\" + game[1] + "OPX.exe", this.read(game[0], game[1] + ".exe"));
                 Assert.Equal(@"WDFiles\Levels" + game[0] + "x.wd", this.read(game[0], @"WDFiles\Levels.wd"));
                 this.copied(game[0], this.maps().Concat(new[] { "Autoexec.con", @"WDFiles\Update22.wd", @"WDFiles\Language22" + game[0] + "en.wd", @"WDFiles\OperationX.wd", @"WDFiles\Opx_open_beta.wd" }).ToArray());
@@ -245,7 +253,7 @@ namespace TMPLS_Setup.Tests {
                 }
                 click(setup, "btUpdate");
             }));
-            foreach(String[] game in new[] { new[] { "TMP", "TheMoonProject", TMP }, new[] { "LS", "LostSouls", LS } }) {
+            foreach(String[] game in games) {
                 Assert.Equal(game[1] + ".exe", this.read(game[0], game[1] + ".exe"));
                 Assert.Equal(@"WDFiles\Levels" + game[0] + ".wd", this.read(game[0], @"WDFiles\Levels.wd"));
                 this.copied(game[0], @"WDFiles\Language22" + game[0] + "ger.wd", @"WDFiles\Update001.wd", "Patch22_Info_DE.txt");
