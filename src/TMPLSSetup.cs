@@ -527,8 +527,10 @@ namespace TMPLS_Setup {
                 // A missing game key throws, so the form's constructor skips that game. The games
                 // list therefore only holds installations that have both the key and a DataPath
                 // value.
-                if(Registry.LocalMachine.OpenSubKey(regPath) == null) {
-                    throw new Exception();
+                using(RegistryKey key = Registry.LocalMachine.OpenSubKey(regPath)) {
+                    if(key == null) {
+                        throw new Exception();
+                    }
                 }
 
                 // DataPath is read from the registry, cut at the first '/', then normalised to end
