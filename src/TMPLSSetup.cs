@@ -57,13 +57,11 @@ namespace TMPLS_Setup {
             this.InitializeComponent();
 
             try {
-                Game tmp = new Game("The Moon Project", @"SOFTWARE\Topware\TheMoonProject\");
-                this.games.Add(tmp);
+                this.games.Add(new Game("The Moon Project", @"SOFTWARE\Topware\TheMoonProject\"));
             } catch(Exception) { }
 
             try {
-                Game ls = new Game("Lost Souls", @"SOFTWARE\Reality Pump\LostSouls\");
-                this.games.Add(ls);
+                this.games.Add(new Game("Lost Souls", @"SOFTWARE\Reality Pump\LostSouls\"));
             } catch(Exception) { }
 
             // Both lookups can fail independently; only an empty list ends the setup.
