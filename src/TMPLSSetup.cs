@@ -536,7 +536,7 @@ namespace TMPLS_Setup {
                 // after the split and "C:\Games\TMP\" as the result. If the DataPath value is
                 // missing, GetValue returns null and ToString throws. The caller's empty catch
                 // then leaves this game out of the list.
-                this.dataPath = Path.GetDirectoryName(Registry.GetValue(HKLM + regPath + @"BaseGame\FileSystem\", "DataPath", null).ToString().Split(new char[] { '/' }).GetValue(0) + "\\") + "\\";
+                this.dataPath = Path.GetDirectoryName(Registry.GetValue(HKLM + regPath + @"BaseGame\FileSystem\", "DataPath", null).ToString().Split(new char[] { '/' })[0] + "\\") + "\\";
             }
 
             public String Name {
