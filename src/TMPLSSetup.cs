@@ -586,27 +586,27 @@ namespace TMPLS_Setup {
             /// the game key itself. SetValue creates missing subkeys. Writing under
             /// HKEY_LOCAL_MACHINE needs write access there, otherwise it throws.
             /// </summary>
-            public void writeHKLM(String keyName, String keyValue, Object value) {
-                Registry.SetValue(HKLM + this.regPath + keyName, keyValue, value);
+            public void writeHKLM(String keyName, String valueName, Object value) {
+                Registry.SetValue(HKLM + this.regPath + keyName, valueName, value);
             }
 
             /// <summary>
             /// Uses the same relative path as the machine key but under the current user. An int
             /// value is stored as a DWORD.
             /// </summary>
-            public void writeHKCU(String keyName, String keyValue, Object value) {
-                Registry.SetValue(HKCU + this.regPath + keyName, keyValue, value);
+            public void writeHKCU(String keyName, String valueName, Object value) {
+                Registry.SetValue(HKCU + this.regPath + keyName, valueName, value);
             }
 
             /// <summary>
             /// Returns null both when the key and when the value are missing.
             /// </summary>
-            public Object getHKLM(String keyName, String keyValue) {
-                return Registry.GetValue(HKLM + this.regPath + keyName, keyValue, null);
+            public Object getHKLM(String keyName, String valueName) {
+                return Registry.GetValue(HKLM + this.regPath + keyName, valueName, null);
             }
 
-            public Object getHKCU(String keyName, String keyValue) {
-                return Registry.GetValue(HKCU + this.regPath + keyName, keyValue, null);
+            public Object getHKCU(String keyName, String valueName) {
+                return Registry.GetValue(HKCU + this.regPath + keyName, valueName, null);
             }
         }
 
